@@ -24,8 +24,8 @@ public class CameraControl : MonoBehaviour {
     /// </summary>
     void On_JoystickMove(MovingJoystick move)
     {
-        // An axis value of exactly 0 falls into the quadrant whose comparison includes 0. Straight
-        // down with x at 0 matches no branch, so the speed keeps its last value.
+        // An axis value of exactly 0 falls into the quadrant whose comparison includes 0, so every
+        // axis, straight down included, picks one quadrant.
         if (myJoystick.JoystickAxis.x >= 0 && myJoystick.JoystickAxis.y >= 0)
         {
             gameObject.GetComponentInChildren<EasyJoystick>().speed = new Vector2(3, 3);
@@ -76,7 +76,7 @@ public class CameraControl : MonoBehaviour {
                 gameObject.GetComponentInChildren<EasyJoystick>().speed = new Vector2(0, 0);
             }
         }
-        else if (myJoystick.JoystickAxis.x > 0 && myJoystick.JoystickAxis.y < 0)
+        else if (myJoystick.JoystickAxis.x >= 0 && myJoystick.JoystickAxis.y < 0)
         {
             gameObject.GetComponentInChildren<EasyJoystick>().speed = new Vector2(3, 3);
             if (_cameraMain.transform.position.x >= 3.95f)

@@ -159,6 +159,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 0);
 				// Scene names do not follow level numbers. Levels 1 to 4 load "player 4" to
 				// "player 7", level 5 loads "player", levels 6 to 8 load "player 1" to "player 3",
 				// and levels 9 to 12 load "player 8" to "player 11".
@@ -188,6 +189,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 5);
 				Application.LoadLevel("player 5");
 			}
 			GUI.EndGroup();
@@ -214,6 +216,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 15);
 				Application.LoadLevel("player 6");
 			}
 			GUI.EndGroup();
@@ -240,6 +243,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 30);
 				Application.LoadLevel("player 7");
 			}
 			GUI.EndGroup();
@@ -267,6 +271,7 @@ public class Level : MonoBehaviour {
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
 				// This is the only level whose scene name has no number.
+				PlayerPrefs.SetInt("sozombie_man", 50);
 				Application.LoadLevel("player");
 			}
 			GUI.EndGroup();
@@ -293,6 +298,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 60);
 				Application.LoadLevel("player 1");
 			}
 			GUI.EndGroup();
@@ -319,6 +325,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 80);
 				Application.LoadLevel("player 2");
 			}
 			GUI.EndGroup();
@@ -345,6 +352,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 105);
 				Application.LoadLevel("player 3");
 			}
 			GUI.EndGroup();
@@ -371,6 +379,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 135);
 				Application.LoadLevel("player 8");
 			}
 			GUI.EndGroup();
@@ -397,6 +406,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 165);
 				Application.LoadLevel("player 9");
 			}
 			GUI.EndGroup();
@@ -423,6 +433,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 205);
 				Application.LoadLevel("player 10");
 			}
 			GUI.EndGroup();
@@ -449,6 +460,7 @@ public class Level : MonoBehaviour {
 			{
 				audio.PlayOneShot(button);
 				Thread.Sleep(200);
+				PlayerPrefs.SetInt("sozombie_man", 255);
 				Application.LoadLevel("player 11");
 			}
 			GUI.EndGroup();
