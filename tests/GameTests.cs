@@ -73,11 +73,13 @@ public class GameTests {
 		Assert.NotNull (Get<SpriteRenderer> ("no").sprite);
 		Run ("frames 30");
 		Assert.Null (Get<SpriteRenderer> ("no").sprite);
-		Run ("up btnban");
-		Reload.bangdan = 0;
+		Run ("up btnban", "part ngam z1");
 		Shoot (1);
 		Assert.Equal (0.75f, Health ("z1"));
-		Assert.Equal (41, PlayerPrefs.GetInt ("bulletsluc"));
+		Assert.Equal (40, PlayerPrefs.GetInt ("bulletsluc"));
+		Reload.bangdan = 0;
+		Shoot (1);
+		Assert.Equal (40, PlayerPrefs.GetInt ("bulletsluc"));
 	}
 
 	[Fact]
@@ -121,10 +123,12 @@ public class GameTests {
 		Open ("player 5");
 		Run ("touch z1 player", "touch z2 player", "frames 10");
 		Assert.Equal (0.77f, Health ("mau"), 3);
-		foreach (string z in new[] { "z3", "z4", "z5", "z6" }) Run ("touch " + z + " player");
-		float before = Health ("mau");
-		Run ("frames 1");
-		Assert.Equal (0.05f, before - Health ("mau"), 3);
+		foreach (string z in new[] { "z3", "z4", "z5", "z6" }) {
+			Run ("touch " + z + " player");
+			float before = Health ("mau");
+			Run ("frames 1");
+			Assert.Equal (Math.Min (SoVaCham.dem, 5) * 0.01f, before - Health ("mau"), 3);
+		}
 		Run ("frames 60");
 		Assert.True (Score.gameover);
 		Assert.Single (output.ToString ().Split ('\n'), l => l == "ad call: showFullAdsNormal");
