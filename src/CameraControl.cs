@@ -92,8 +92,8 @@ public class CameraControl : MonoBehaviour {
                 gameObject.GetComponentInChildren<EasyJoystick>().speed = new Vector2(0, 0);
             }
         }
-        // Kept for the release handler, which takes the untouched coordinate from here when it
-        // snaps the camera.
+        // Kept for the release handler, which takes y from here when it snaps x; the y snap keeps
+        // the current x, so a corner keeps both snaps.
         _positionCamera = _cameraMain.transform.position;
     }
     void On_JoystickMoveEnd(MovingJoystick move)
@@ -118,11 +118,11 @@ public class CameraControl : MonoBehaviour {
         }
         if (_cameraMain.transform.position.y > 2.35f)
         {
-            _cameraMain.transform.position = new Vector3(_positionCamera.x, 2.4f, -10);
+            _cameraMain.transform.position = new Vector3(_cameraMain.transform.position.x, 2.4f, -10);
         }
         if (_cameraMain.transform.position.y < -2.35f)
         {
-            _cameraMain.transform.position = new Vector3(_positionCamera.x, -2.4f, -10);
+            _cameraMain.transform.position = new Vector3(_cameraMain.transform.position.x, -2.4f, -10);
         }
     }
 }

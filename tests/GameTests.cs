@@ -189,6 +189,11 @@ public class GameTests {
 		Assert.Equal (x, Position ("Main Camera").x);
 		Run ("axis Horizontal 0", "frames 2");
 		Assert.Equal (4f, Position ("Main Camera").x);
+		Open ("player 4");
+		Run ("axis Vertical 1", "frames 100", "axis Horizontal 0.7");
+		while (Position ("Main Camera").x < 3.9f) Run ("frames 1");
+		Run ("axis Horizontal 0", "axis Vertical 0", "frames 2");
+		Assert.Equal ((4f, 2.4f), (Position ("Main Camera").x, Position ("Main Camera").y));
 	}
 
 	[Fact]
