@@ -190,9 +190,7 @@ public class GameTests {
 		Run ("axis Horizontal 0", "frames 2");
 		Assert.Equal (4f, Position ("Main Camera").x);
 		Open ("player 4");
-		Run ("axis Vertical 1", "frames 100", "axis Horizontal 0.7");
-		while (Position ("Main Camera").x < 3.9f) Run ("frames 1");
-		Run ("axis Horizontal 0", "axis Vertical 0", "frames 2");
+		Run ("axis Vertical 1", "frames 100", "axis Horizontal 0.7", "frames 113", "axis Horizontal 0", "axis Vertical 0", "frames 2");
 		Assert.Equal ((4f, 2.4f), (Position ("Main Camera").x, Position ("Main Camera").y));
 	}
 
