@@ -42,7 +42,7 @@ public class Ban : MonoBehaviour {
 			if(XuLyVaCham.zombie.GetComponentInChildren<SliderBar>().values <= 0){
 				Destroy(XuLyVaCham.zombie.gameObject);
 				sozb ++;
-				_object = Instantiate(obj,XuLyVaCham.zombie.transform.position,Quaternion.identity) as GameObject;
+				_object = Instantiate(obj,XuLyVaCham.zombie.transform.position,Quaternion.identity);
 				Destroy(_object,0.8f);
 				// Resetting cham to 0 stops the same zombie from being counted as a kill again on
 				// the next frame.

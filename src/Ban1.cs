@@ -42,7 +42,7 @@ public class Ban1 : MonoBehaviour {
 				sozb++;
 				// Destroy is deferred to the end of the frame, so the zombie's position here and
 				// its sortingOrder below can still be read.
-				_object = Instantiate (obj, XuLyVaCham.zombie.transform.position, Quaternion.identity) as GameObject;
+				_object = Instantiate (obj, XuLyVaCham.zombie.transform.position, Quaternion.identity);
 				Destroy (_object, 0.8f);
 				// Clearing cham makes the kill count once; otherwise the next frame would query
 				// the destroyed zombie again.
